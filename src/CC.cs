@@ -112,9 +112,10 @@ namespace SelteRix
       string name = string.Empty;
       try
       {
-        // No backslash gives LastIndexOf -1, so the whole path is returned; a trailing backslash
+        // Splits on the OS's directory separator ('\' on Windows, '/' under Mono on Linux). No
+        // separator gives LastIndexOf -1, so the whole path is returned; a trailing separator
         // returns an empty string; null yields empty via the catch.
-        name = folderpath.Substring(folderpath.LastIndexOf('\\') + 1);
+        name = folderpath.Substring(folderpath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
       }
       catch
       {; }
