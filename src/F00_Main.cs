@@ -332,9 +332,8 @@ namespace SelteRix
 				CC.ShowAlarmMsg(ctl, "フォルダー名に不適切な文字が含まれています。");
 				ctl.Focus();
 				e.Cancel = true;
+				return;
 			}
-			// The root is rebuilt even when validation fails, so an invalid name still reaches the
-			// root text.
 			SetRootNode();
 
 			// This handler is attached only to the manufacturer and product boxes, so the else
@@ -359,10 +358,11 @@ namespace SelteRix
 					// marked, so at most one node carries [Exeファイル].
 					if (_nodeExe != null) _nodeExe.Text = CC.RemoveSTR(_nodeExe.Text);
 					// The dropped string is a node FullPath from tview_ItemDrag, not a disk path.
-					// The node is found by that tree path under _root, and is null if nothing
-					// matches.
+					// The node is found by that tree path under _root. If nothing matches, the box
+					// is cleared, so it never holds a path without its node.
 					_nodeExe = CC.GetNodeFromFullPath(tview, filename, _root);
 					if (_nodeExe != null) _nodeExe.Text += "[Exeファイル]";
+					else tbxExe.Clear();
 				} else {
 					CC.ShowMsg("このファイルはexeファイルではありません。", "EXC");
 				}
@@ -414,6 +414,7 @@ namespace SelteRix
 					if (_nodeIco != null) _nodeIco.Text = CC.RemoveSTR(_nodeIco.Text);
 					_nodeIco = CC.GetNodeFromFullPath(tview, filename, _root);
 					if (_nodeIco != null) _nodeIco.Text += "[Iconファイル]";
+					else tbxIcon.Clear();
 				} else {
 					CC.ShowMsg("このファイルはアイコン用ではありません。", "EXC");
 				}
@@ -586,15 +587,14 @@ namespace SelteRix
 			if (!CC.MsgCanceled("選択されたフォルダーを削除します。")) {
 				string path = tview.SelectedNode.FullPath.ToLower();
 				if (_nodeExe != null) {
-					// This is a substring test on lowercased paths, so the exe selection is also
-					// cleared when the deleted folder's path merely appears inside the exe path.
-					if (_nodeExe.FullPath.ToLower().Contains(path)) {
+					// The exe selection is cleared only when the exe lies under the deleted folder.
+					if (_nodeExe.FullPath.ToLower().StartsWith(path + "\\")) {
 						tbxExe.Clear();
 						_nodeExe = null;
 					}
 				}
 				if (_nodeIco != null) {
-					if (_nodeIco.FullPath.ToLower().Contains(path)) {
+					if (_nodeIco.FullPath.ToLower().StartsWith(path + "\\")) {
 						tbxIcon.Clear();
 						_nodeIco = null;
 					}
@@ -809,11 +809,11 @@ namespace SelteRix
 			string name = vname.ToLower();
 			TreeNode node = tview.SelectedNode;
 			// When adding, the selected node is the parent whose children are checked. When
-			// renaming, its siblings are checked, and the node itself is among them, so reusing
-			// its own name (in any case) counts as a duplicate.
+			// renaming, its siblings other than the node itself are checked. The exe and icon
+			// markers are not part of a name.
 			TreeNode parent = (badd) ? node : node.Parent;
 			foreach (TreeNode child in parent.Nodes) {
-				if (child.Text.ToLower() == name) {
+				if ((child != node) && (CC.RemoveSTR(child.Text).ToLower() == name)) {
 					ret = true;
 					break;
 				}
@@ -855,11 +855,12 @@ namespace SelteRix
 		private void Add00Title(string exefile)
 		{
 			string productname = tbxProductName.Text.Trim();
-			// Without a product name, the exe name minus its last four characters is used. For
-			// example, "bin\app.exe" becomes "bin\app". The length test of more than 4 skips names
-			// too short for this.
+			// Without a product name, the exe's file name minus ".exe" is used. For example,
+			// "bin\app.exe" becomes "app". The length test of more than 4 skips names too short
+			// for this.
 			if ((productname.Length == 0) && (4 < exefile.Length)) {
-				productname = exefile.Substring(0, exefile.Length - 4);
+				productname = exefile.Substring(exefile.LastIndexOf('\\') + 1);
+				productname = productname.Substring(0, productname.Length - 4);
 			}
 			if (productname.Length == 0) productname = "test";
 			string s = "# [" + productname + "] 用NSISファイル   作成日：" + CC.DateFull(DateTime.Now);
@@ -884,9 +885,12 @@ namespace SelteRix
 				_lstContents.Add(s);
 			}
 		// NAME
+			// Without a product name, the exe's file name without ".exe" is used, leaving out the
+			// subfolder, since NAME becomes a shortcut name.
 			string productname = tbxProductName.Text.Trim();
 			if ((productname.Length == 0) && (4 < exefile.Length)) {
-				productname = exefile.Substring(0, exefile.Length - 4);
+				productname = exefile.Substring(exefile.LastIndexOf('\\') + 1);
+				productname = productname.Substring(0, productname.Length - 4);
 			}
 			if (productname.Length == 0) productname = "test";
 			s = "!define NAME " + '"' + productname + '"' + "  # ProductName";
@@ -907,7 +911,7 @@ namespace SelteRix
 			s = "InstallDirRegKey HKLM \"SOFTWARE\\${PACKAGE}\" \"\"  # HKLM:HKEY_LOCAL_MACHINE";
 			_lstContents.Add(s);
 			_lstContents.Add(string.Empty);
-			_lstContents.Add("RequestExecutionLevel user  # 実行権限指定");
+			_lstContents.Add("RequestExecutionLevel admin  # 実行権限指定");
 			_lstContents.Add(string.Empty);
 		}
 		private void Add10Appearance()
@@ -1312,10 +1316,10 @@ namespace SelteRix
 			vlist.Add("  yesDotNet1:");
 			s = "    ReadRegStr $1 HKLM \"SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full\" \"Version\"";
 			vlist.Add(s);
-			// The first three characters of the Version value are compared with "4.5". Any other
-			// v4 Full version aborts the install.
-			vlist.Add("    StrCpy $2 $1 3");
-			vlist.Add("    StrCmp $2 \"4.5\" yesDotNet noDotNet");
+			// The minor digit of the Version value (its third character, as in "4.5.50709") is
+			// compared with 5, so 4.5 and every later 4.x pass and an older v4 aborts.
+			vlist.Add("    StrCpy $2 $1 1 2");
+			vlist.Add("    IntCmp $2 5 yesDotNet noDotNet yesDotNet");
 			s = "  noDotNet:";
 			vlist.Add(s);
 			s = "    MessageBox MB_OK \"このパソコンには、.NET Framework 4.5 がインストールされていません。\"";

@@ -150,6 +150,10 @@ namespace SelteRix.Tests
 			Click("btnCancelExe_Click");
 			Assert.Equal("app.exe", Node("app.exe").Text);
 			Assert.Equal("", Ctl<TextBox>("tbxExe").Text);
+
+			Assert.Empty(Drop("tbxExe", @"C:\other\tool.exe"));
+			Assert.Equal("", Ctl<TextBox>("tbxExe").Text);
+			Assert.False(Ctl<Button>("btnCancelExe").Enabled);
 		}
 
 		[Fact]

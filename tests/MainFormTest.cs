@@ -80,7 +80,13 @@ namespace SelteRix.Tests
 		/// <summary>Drags node onto tbxExe or tbxIcon.</summary>
 		protected List<string> Drop(string box, TreeNode node)
 		{
-			var e = new DragEventArgs(new DataObject(node.FullPath), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy);
+			return Drop(box, node.FullPath);
+		}
+
+		/// <summary>Drops text onto tbxExe or tbxIcon, as a node or another program does.</summary>
+		protected List<string> Drop(string box, string text)
+		{
+			var e = new DragEventArgs(new DataObject(text), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy);
 			return Ui.Run(() => Ui.Call(f, box + "_DragDrop", null, e));
 		}
 

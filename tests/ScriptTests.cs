@@ -81,6 +81,8 @@ namespace SelteRix.Tests
 			Assert.Contains("!insertmacro MUI_PAGE_DIRECTORY  # インストール先フォルダ指定ページ", lst);
 			Assert.Contains("  Call IsdotNet45Installed", lst);
 			Assert.Contains("Function IsDotNet45Installed", lst);
+			Assert.Contains("    IntCmp $2 5 yesDotNet noDotNet yesDotNet", lst);
+			Assert.Contains("RequestExecutionLevel admin  # 実行権限指定", lst);
 
 			Ctl<TextBox>("tbxManufacturer").Text = "";
 			Ctl<CheckBox>("chkInstallFolder").Checked = false;
@@ -91,6 +93,16 @@ namespace SelteRix.Tests
 			Assert.Contains("#!insertmacro MUI_PAGE_DIRECTORY  # インストール先フォルダ指定ページ", lst);
 			Assert.Contains("  # 確認不要", lst);
 			Assert.DoesNotContain(lst, l => l.StartsWith("Function IsDotNet"));
+		}
+
+		[Fact]
+		public void Script_WithoutProductNameIsNamedAfterTheExeFile()
+		{
+			Menu(Root, "tsmGetFolder_Click", DialogResult.Yes, fm => fm.DialogResult = DialogResult.OK);
+			Drop("tbxExe", Node("app.exe"));
+			Ctl<ComboBox>("cbxFramework").SelectedIndex = 0;
+			Ctl<TextBox>("tbxProductName").Text = "";
+			Assert.Contains("!define NAME \"app\"  # ProductName", Script().LstContents);
 		}
 
 		[Fact]
