@@ -277,7 +277,7 @@ namespace SelteRix
 				var rootnode = tview.Nodes[0];
 				// The first line holds the root path. On load only the part before "<:>" is read
 				// back into the main folder, manufacturer and product fields.
-				lst.Add(rootnode.FullPath + "<:>" + rootnode.ImageIndex.ToString());//Root
+				lst.Add(rootnode.FullPath + CC.SEP + rootnode.ImageIndex.ToString());//Root
 				_rootLen = rootnode.Text.Length + 1;//ルートと「\」分を取得する
 				GetLstItem(lst, rootnode);
 				SaveTview(lst);
@@ -351,7 +351,7 @@ namespace SelteRix
 		{
 			if (e.Data.GetDataPresent(typeof(string))) {
 				string filename = CC.RemoveSTR((string)e.Data.GetData(typeof(string)));
-				bool isExe = filename.ToLower().EndsWith(".exe");
+				bool isExe = filename.ToLower().EndsWith(CC.EXT_EXE);
 				if (isExe) {
 					tbxExe.Text = filename;//セットすることで取得できるようにする
 					// The marker is removed from the previously chosen node before a new one is
@@ -361,10 +361,10 @@ namespace SelteRix
 					// The node is found by that tree path under _root. If nothing matches, the box
 					// is cleared, so it never holds a path without its node.
 					_nodeExe = CC.GetNodeFromFullPath(tview, filename, _root);
-					if (_nodeExe != null) _nodeExe.Text += "[Exeファイル]";
+					if (_nodeExe != null) _nodeExe.Text += CC.STR_EXE;
 					else tbxExe.Clear();
 				} else {
-					CC.ShowMsg("このファイルはexeファイルではありません。", "EXC");
+					CC.ShowMsg("このファイルはexeファイルではありません。", CC.EXC);
 				}
 			}
 		}
@@ -413,10 +413,10 @@ namespace SelteRix
 					tbxIcon.Text = filename;//セットすることで取得できるようにする
 					if (_nodeIco != null) _nodeIco.Text = CC.RemoveSTR(_nodeIco.Text);
 					_nodeIco = CC.GetNodeFromFullPath(tview, filename, _root);
-					if (_nodeIco != null) _nodeIco.Text += "[Iconファイル]";
+					if (_nodeIco != null) _nodeIco.Text += CC.STR_ICO;
 					else tbxIcon.Clear();
 				} else {
-					CC.ShowMsg("このファイルはアイコン用ではありません。", "EXC");
+					CC.ShowMsg("このファイルはアイコン用ではありません。", CC.EXC);
 				}
 			}
 		}
@@ -467,7 +467,7 @@ namespace SelteRix
 					// added.
 					if (ExistSameNode(fname, true)) {
 						pathname = "["+fname+"]" + "と同一名のファイルが存在します。";
-						CC.ShowMsg(pathname, "EXC");
+						CC.ShowMsg(pathname, CC.EXC);
 					} else {
 						newnode = tview.SelectedNode.Nodes.Add(fname);
 						newnode.ImageIndex = 1;
@@ -502,7 +502,7 @@ namespace SelteRix
 			}
 			if (ExistSameNode(newname, true)) {
 				string msg = "["+ newname + "]"+ "と同一名のフォルダーが存在します。";
-				CC.ShowMsg(msg, "EXC");
+				CC.ShowMsg(msg, CC.EXC);
 			} else {
 				TreeNode newnode = tview.SelectedNode.Nodes.Add(newname);
 				newnode.ImageIndex = 0;
@@ -538,7 +538,7 @@ namespace SelteRix
 				string newname = System.IO.Path.GetFileName(fname);
 				if (ExistSameNode(newname,false)) {
 					string msg = "["+ newname + "]"+ "と同一名のファイルが存在します。";
-					CC.ShowMsg(msg, "EXC");
+					CC.ShowMsg(msg, CC.EXC);
 				} else {
 					node.Text = newname;
 					node.Tag = fname;
@@ -563,12 +563,12 @@ namespace SelteRix
 		private void tsmDeleteFile_Click(Object sender, EventArgs e)
 		{
 			if (!CC.MsgCanceled("選択されたファイルを構成から外します。")) {
-				if (tview.SelectedNode.Text.Contains("[Exeファイル]")) {
+				if (tview.SelectedNode.Text.Contains(CC.STR_EXE)) {
 					tbxExe.Clear();
 					tview.SelectedNode.Remove();
 					tview.SelectedNode = null;
 					_nodeExe = null;
-				} else if (tview.SelectedNode.Text.Contains("[Iconファイル]")) {
+				} else if (tview.SelectedNode.Text.Contains(CC.STR_ICO)) {
 					tbxIcon.Clear();
 					tview.SelectedNode.Remove();
 					tview.SelectedNode = null;
@@ -619,7 +619,7 @@ namespace SelteRix
 			}
 			if (ExistSameNode(newname, false)) {
 				string msg = "["+ newname + "]" + "と同一名のフォルダーが存在します。";
-				CC.ShowMsg(msg, "EXC");
+				CC.ShowMsg(msg, CC.EXC);
 			} else {
 				node.Text = newname;
 				Sort();
@@ -637,13 +637,13 @@ namespace SelteRix
 			// Import is allowed only on an empty root, so imported nodes never collide with
 			// existing ones.
 			if (tview.SelectedNode != root) {
-				CC.ShowMsg("ルートノードを選択してください。", "EXC");
+				CC.ShowMsg("ルートノードを選択してください。", CC.EXC);
 				return;
 			}
 			string msg;
 			if (0 < root.Nodes.Count) {
 				msg = "[フォルダー取得]を実行する場合には、全てのサブフォルダーを削除してください。";
-				CC.ShowMsg(msg, "EXC");
+				CC.ShowMsg(msg, CC.EXC);
 				return;
 			}
 			FolderBrowserDialog fbd = new FolderBrowserDialog();
@@ -898,7 +898,7 @@ namespace SelteRix
 		// PACKAGE
 			_lstContents.Add("!define PACKAGE \"${NAME}\"  # パッケージ名");
 			_lstContents.Add("Name \"${PACKAGE}\"  # インストーラーの名前を設定する");
-			s = "OutFile " + '"' + tbxSetup.Text.Trim() + ".exe" + '"' + "  # 出力ファイル名を指定する";
+			s = "OutFile " + '"' + tbxSetup.Text.Trim() + CC.EXT_EXE + '"' + "  # 出力ファイル名を指定する";
 			_lstContents.Add(s);
 			_lstContents.Add(string.Empty);
 			s = "!define SUBKEY " + '"' + "Software\\VB and VBA Program Settings";
@@ -1439,10 +1439,10 @@ namespace SelteRix
 						if (node.ImageIndex == 1) {
 							// The [Exeファイル]/[Iconファイル] markers saved in node text restore the exe
 							// and icon selections on load.
-							if (node.Text.EndsWith("[Exeファイル]")) {
+							if (node.Text.EndsWith(CC.STR_EXE)) {
 								tbxExe.Text = CC.RemoveSTR(node.FullPath);
 								_nodeExe = node;
-							} else if (node.Text.EndsWith("[Iconファイル]")) {
+							} else if (node.Text.EndsWith(CC.STR_ICO)) {
 								tbxIcon.Text = CC.RemoveSTR(node.FullPath);
 								_nodeIco = node;
 							}
@@ -1474,12 +1474,12 @@ namespace SelteRix
 				path = child.FullPath.Substring(_rootLen);//サブフォルダーからにする
 				//パス＜区切り＞ImageIndex＋ファイルが登録されていればそのパス
 				if (img == 0) {//フォルダー
-					vlist.Add(path + "<:>" + img.ToString());
+					vlist.Add(path + CC.SEP + img.ToString());
 				} else {
 					// Files append their source path directly after the index digit with no
 					// separator. CreateSubNode relies on this by taking one character as the index
 					// and the rest as the path.
-					vlist.Add(path + "<:>" + img.ToString() + child.Tag.ToString());
+					vlist.Add(path + CC.SEP + img.ToString() + child.Tag.ToString());
 				}
 				if (0 < child.Nodes.Count) {
 					GetLstItem(vlist, child);
