@@ -300,8 +300,8 @@ namespace SelteRix
 		private void Form_Load(Object sender, EventArgs e)
 		{
 			CC.SetForm(this);// フォームを設定する
-			string title = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-			this.Text += " (Ver " + title + ")";
+			string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+			this.Text += " (Ver " + version + ")";
 			this.InitializeForm();
 		}
 
@@ -401,15 +401,15 @@ namespace SelteRix
 		{
 			if (e.Data.GetDataPresent(typeof(string))) {
 				string filename = CC.RemoveSTR((string)e.Data.GetData(typeof(string)));
-				bool isics = false;
+				bool isIcon = false;
 				string ext = System.IO.Path.GetExtension(filename).ToLower();
 				for (int i = 0; i < CC.EXT_ICON.Length; i++) {
 					if (ext == CC.EXT_ICON[i]) {
-						isics = true;
+						isIcon = true;
 						break;
 					}
 				}
-				if (isics) {
+				if (isIcon) {
 					tbxIcon.Text = filename;//セットすることで取得できるようにする
 					if (_nodeIco != null) _nodeIco.Text = CC.RemoveSTR(_nodeIco.Text);
 					_nodeIco = CC.GetNodeFromFullPath(tview, filename, _root);
@@ -1015,32 +1015,32 @@ namespace SelteRix
 		/// <param name="voutpath">出力パス</param>
 		private void SetFilesFolders(TreeNode parent, string voutpath)
 		{
-			var farray = new List<TreeNode>();//フォルダー
-			var farray2 = new List<TreeNode>();//ファイル
+			var lstFolder = new List<TreeNode>();//フォルダー
+			var lstFile = new List<TreeNode>();//ファイル
 			foreach (TreeNode child in parent.Nodes) {
 				if (child.ImageIndex == 0) {
-					farray.Add(child);
+					lstFolder.Add(child);
 				} else {
-					farray2.Add(child);
+					lstFile.Add(child);
 				}
 			}
-			if (0 < farray2.Count) {
-				for (int i = 0; i < farray2.Count; i++) {
+			if (0 < lstFile.Count) {
+				for (int i = 0; i < lstFile.Count; i++) {
 					// Only file nodes whose source still exists on disk are written, so a missing
 					// file is silently left out of the script.
-					string fullpath = farray2[i].Tag.ToString();
+					string fullpath = lstFile[i].Tag.ToString();
 					if(File.Exists(fullpath)) {
 						_lstContents.Add("  File " + '"' + fullpath + '"');
 					}
 				}
 			}
-			for (int f = 0; f < farray.Count; f++) {
+			for (int f = 0; f < lstFolder.Count; f++) {
 				// This removes the closing quote, appends "\folder", and re-closes. For example,
 				// "\"$INSTDIR\"" becomes "\"$INSTDIR\\bin\"".
 				string outpath = voutpath.Substring(0, voutpath.Length - 1)
-					+ "\\" + farray[f].Text + '"';
+					+ "\\" + lstFolder[f].Text + '"';
 				_lstContents.Add("  SetOutPath " + outpath);
-				SetFilesFolders(farray[f], outpath);
+				SetFilesFolders(lstFolder[f], outpath);
 			}
 		}
 		private void Add25UnInstallProcess()
@@ -1122,7 +1122,7 @@ namespace SelteRix
 					break;
 				case FW_451://  4.5.1
 					_lstContents.Add("  Call IsdotNet451Installed");
-					_lstFramework = IsDotNet451_Installed();
+					_lstFramework = IsDotNet451Installed();
 					break;
 				default:
 					_lstContents.Add("  # 確認不要");
@@ -1332,7 +1332,7 @@ namespace SelteRix
 			vlist.Add("FunctionEnd");
 			return vlist;
 		}
-		private List<string> IsDotNet451_Installed()
+		private List<string> IsDotNet451Installed()
 		{
 			var vlist = new List<string>();
 			vlist.Add("Function IsDotNet451Installed");
@@ -1647,22 +1647,20 @@ namespace SelteRix
 			// Files come before subdirectories, and each subdirectory is filled recursively. Both
 			// get their full disk path or an empty Tag, matching what SetFilesFolders reads.
 			FileInfo[] fInfo = info.GetFiles();
-			// This local deliberately shadows the tview field. Inside this method it refers to
-			// each new node.
-			TreeNode tview;
+			TreeNode node;
 			foreach (FileInfo file in fInfo) {//ファイルの取得
-				tview = parent.Nodes.Add(file.Name);
-				tview.ImageIndex = 1;
-				tview.SelectedImageIndex = 1;
-				tview.Tag = file.FullName;
+				node = parent.Nodes.Add(file.Name);
+				node.ImageIndex = 1;
+				node.SelectedImageIndex = 1;
+				node.Tag = file.FullName;
 			}
 			DirectoryInfo[] di = info.GetDirectories();
 			foreach (DirectoryInfo dire in di) {//ディレクトリの取得
-				tview = parent.Nodes.Add(dire.Name);
-				tview.ImageIndex = 0;
-				tview.SelectedImageIndex = 0;
-				tview.Tag = string.Empty;
-				SetChildNode(tview, dire.FullName);
+				node = parent.Nodes.Add(dire.Name);
+				node.ImageIndex = 0;
+				node.SelectedImageIndex = 0;
+				node.Tag = string.Empty;
+				SetChildNode(node, dire.FullName);
 			}
 		}
 
