@@ -195,8 +195,8 @@ namespace SelteRix
     {
       // Horizontally centred but placed a third of the way down, using the primary screen even if
       // the form is on another monitor.
-      vform.Left = Convert.ToInt32((Screen.PrimaryScreen.Bounds.Width - vform.Width) / 2);
-      vform.Top = Convert.ToInt32((Screen.PrimaryScreen.Bounds.Height - vform.Height) / 3);
+      vform.Left = (Screen.PrimaryScreen.Bounds.Width - vform.Width) / 2;
+      vform.Top = (Screen.PrimaryScreen.Bounds.Height - vform.Height) / 3;
     }
 
     public static void ShowAlarmMsg(Control vctrl, string vmsg)
