@@ -125,8 +125,8 @@ namespace SelteRix
     public static string RemoveSTR( string path)
     {
       string sname = path;
-      // Only one marker is removed per call in this order, so a name ending in STR_ICO then
-      // STR_EXE loses only the trailing STR_EXE... and then STR_ICO if it is now at the end.
+      // The exe marker is removed first and then the icon marker, so a name ending in STR_ICO
+      // then STR_EXE loses both, while one ending in STR_EXE then STR_ICO keeps its STR_EXE.
       if (sname.EndsWith(STR_EXE))
       {
         sname = sname.Substring(0, sname.Length - STR_EXE.Length);
@@ -146,7 +146,7 @@ namespace SelteRix
         TreeNode Node = tv.Nodes[0];
         // Skips the root folder and the separating backslash, so vpath must start with root
         // followed by '\'. For root "C:\A" and vpath "C:\A\B\C" the parts are "B" and "C". If
-        // vpath is not longer than root + 1, Substring throws and null is returned.
+        // vpath is shorter than root + 1, Substring throws and null is returned.
         string sp = vpath.Substring(root.Length+1);
         string[] sa = sp.Split('\\');
         for (int i = 0; i < sa.Length; i++)
@@ -171,8 +171,8 @@ namespace SelteRix
 
     public static void CtrlKeyDown(Form vform, KeyEventArgs e)
     {
-      // Enter moves focus like Tab and Shift+Enter moves back; Ctrl+Enter and Enter with other
-      // modifiers besides Shift still move forward, except Ctrl which is left to the control.
+      // Enter moves focus like Tab and Shift+Enter moves back; Enter with Alt (also with Shift)
+      // moves forward, and Ctrl+Enter is left to the control.
       if (e.KeyCode == Keys.Return && !e.Control)
       {
         bool forward;
@@ -244,7 +244,7 @@ namespace SelteRix
     {
       TreeNode tx = x as TreeNode;
       TreeNode ty = y as TreeNode;
-      // Nodes group by ImageIndex first, lower index first, then by ordinal-culture text compare.
+      // Nodes group by ImageIndex first, lower index first, then by culture-sensitive text compare.
       // Non-TreeNode arguments make tx or ty null and throw.
       if (tx.ImageIndex == ty.ImageIndex)
       {

@@ -1341,8 +1341,8 @@ namespace SelteRix
 			vlist.Add(s);
 			vlist.Add(string.Empty);
 			vlist.Add("  # $1は、Windows Vista, 7, 8では378758、Windows8.1では378675、NF4.5では378389");
-			// A Release DWORD below the threshold aborts. ${If} needs LogicLib, which is not
-			// included by this generator.
+			// A Release DWORD below the threshold aborts. ${If} needs LogicLib, which MUI2.nsh
+			// includes.
 			vlist.Add("  ${If} $1 < 378675");
 			s = "    MessageBox MB_OK \"このパソコンには、.NET Framework 4.5.1 がインストールされていません。\"";
 			vlist.Add(s);
