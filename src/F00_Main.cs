@@ -39,7 +39,7 @@ namespace SelteRix
 		private ToolStripMenuItem tsmAddFileRoot;
 		private ToolStripMenuItem tsmAddFolder;
 		private ToolStripMenuItem tsmAddFolderRoot;
-		private ToolStripMenuItem tsmAlterPath;
+		private ToolStripMenuItem tsmAlterFile;
 		private ToolStripMenuItem tsmDeleteFile;
 		private ToolStripMenuItem tsmDeleteFolder;
 		private ToolStripMenuItem tsmFolderName;
@@ -167,13 +167,13 @@ namespace SelteRix
 			tsmShowPath = new ToolStripMenuItem();
 			tsmShowPath.Text = "パス表示";
 			tsmShowPath.Click +=new EventHandler(this.tsmShowPath_Click);
-			tsmAlterPath = new ToolStripMenuItem();
-			tsmAlterPath.Text = "ファイル変更";
-			tsmAlterPath.Click +=new EventHandler(this.tsmAlterFile_Click);
+			tsmAlterFile = new ToolStripMenuItem();
+			tsmAlterFile.Text = "ファイル変更";
+			tsmAlterFile.Click +=new EventHandler(this.tsmAlterFile_Click);
 			tsmDeleteFile = new ToolStripMenuItem();
 			tsmDeleteFile.Text = "削除";
 			tsmDeleteFile.Click +=new EventHandler(this.tsmDeleteFile_Click);
-			mnuFile.Items.AddRange(new[] {tsmShowPath, tsmAlterPath, tsmDeleteFile });
+			mnuFile.Items.AddRange(new[] {tsmShowPath, tsmAlterFile, tsmDeleteFile });
 		}
 
 	/****************************************
@@ -1586,8 +1586,8 @@ namespace SelteRix
 							tbxExe.Clear();
 							tbxIcon.Clear();
 							tview.Nodes.Clear();
-							bool retsult;
-							this.SetRootElements(oldroot, out retsult);
+							bool restored;
+							this.SetRootElements(oldroot, out restored);
 							SetRootNode();
 							lblSource.Text = string.Empty;
 						}
